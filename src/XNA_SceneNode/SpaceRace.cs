@@ -779,9 +779,7 @@ namespace XNA_SceneNode
                     hullFreeze = true;
 
                     #region Break the hull into peices
-                    // This branch offsets the hull from the right end point, not from cc as the
-                    // left end does.
-                    Vector3 xyz = h - tempPJunc1;
+                    Vector3 xyz = h - cc;
                     mHull_info.setTranslation(xyz);
                     mHull.setXFormInfo(mHull_info);
 
