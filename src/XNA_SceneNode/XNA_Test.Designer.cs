@@ -242,8 +242,7 @@ namespace XNA_SceneNode
             // 
             // XNA_Test
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(1045, 662);
             this.Controls.Add(this.sceneTreeControl1);
             this.Controls.Add(this.buttonReset);
