@@ -237,13 +237,13 @@ namespace XNA_SceneNode
             // 
             this.sceneTreeControl1.Location = new System.Drawing.Point(12, 354);
             this.sceneTreeControl1.Name = "sceneTreeControl1";
-            this.sceneTreeControl1.Size = new System.Drawing.Size(449, 296);
+            this.sceneTreeControl1.Size = new System.Drawing.Size(524, 345);
             this.sceneTreeControl1.TabIndex = 7;
             // 
             // XNA_Test
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
-            this.ClientSize = new System.Drawing.Size(1045, 662);
+            this.ClientSize = new System.Drawing.Size(1045, 707);
             this.Controls.Add(this.sceneTreeControl1);
             this.Controls.Add(this.buttonReset);
             this.Controls.Add(this.groupBoxView);

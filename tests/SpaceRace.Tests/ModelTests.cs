@@ -31,6 +31,7 @@ namespace SpaceRace.Tests
             Console.SetOut(echo);
             try
             {
+                Game.SetField(mModel, "mStopWatch", new UWB_Clock());
                 System.Threading.Thread.Sleep(20);
                 mModel.updateSimulation();
             }
