@@ -60,7 +60,7 @@ namespace UWBGL_XNA_Lib13
                 mChildNodes.getItem(i).draw(lod, drawHelper);
             if (mPivotVisible)
             {
-                drawHelper.setColor1(Color.Red);
+                drawHelper.setColor1(new Color(255, 255, 0));
                 drawHelper.drawPoint(mXFormInfo.getPivot(), 8);
             }
             drawHelper.popModelTransform();
