@@ -141,7 +141,7 @@ namespace UWBGL_XNA_Lib13
         // A point is a square of 'size' pixels, whatever the transforms.
         internal override void drawPoint(Vector3 at, float size)
         {
-            if (!begin())
+            if (sGraphics == null)
                 return;
             Vector3 p = sWorldToDevice.Times(ModelTransform).Apply(at);
             sGraphics.ResetTransform();
