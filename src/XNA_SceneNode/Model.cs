@@ -244,8 +244,8 @@ namespace XNA_SceneNode
         right_xform.setPivot(new Vector3(5, -4, 0));
         right_angle -= 15;
         
-        if(right_angle > 360)
-            right_angle -= 360;
+        if(right_angle < -360)
+            right_angle += 360;
 
         right_xform.setRotationDegrees(right_angle);
         mRightPalmNode.setXFormInfo(right_xform);

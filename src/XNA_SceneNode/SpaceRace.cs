@@ -596,11 +596,15 @@ namespace XNA_SceneNode
                 // Collisions run before the asteroids move, so each test sees last frame's
                 // positions. The asteroid test can delete asteroids, so every later loop reads the
                 // count again.
-                collideHeroWithWalls();
+                // A docked hull's translation is an offset from the bar it rides, not a world
+                // position, so it no longer meets walls or asteroids.
+                if (hullFreeze == false)
+                    collideHeroWithWalls();
                 collideAsteroidWithWallsandBullets();
                 collideAsteroidWithAsteroid();
                 collideBulletsWithWalls();
-                collideHeroWithAsteroids();
+                if (hullFreeze == false)
+                    collideHeroWithAsteroids();
 
                 int totalAsteroids = asteroids.count();
                 for (int i = 0; i < totalAsteroids; i++)

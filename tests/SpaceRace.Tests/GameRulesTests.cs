@@ -227,11 +227,16 @@ namespace SpaceRace.Tests
             Game.AssertNear(at, Game.World(Vector3.Zero, Game.HullRef, hullRef2, Game.Hull));
 
             // The keys no longer act (D would turn the hull), and the hull turns with the spaceport.
+            // Its translation is now an offset on the bar, near the world's origin, which the walls
+            // and an asteroid there no longer reach.
+            Vector3 docked = Game.HullAt;
+            Game.PlaceAsteroid(0, docked, 1, Vector3.Zero);
             Game.Press(Game.D);
             Thread.Sleep(100);
             Game.Step();
             Game.Release(Game.D);
             Assert.Equal(0, Game.Hull.getXFormInfo().getRotationInDegrees());
+            Game.AssertNear(docked, Game.HullAt);
             Assert.True((Game.World(Vector3.Zero, Game.HullRef, hullRef2, Game.Hull) - at).Length() > 0.1f);
         }
 
