@@ -23,7 +23,7 @@ namespace XNA_SceneNode
             Vector3 re = new Vector3(at.X + 3.0f, at.Y + 1.0f, 0);
             UWB_PrimitiveRectangle prim = new UWB_PrimitiveRectangle();
             prim.setCorners(rs, re);
-            prim.setFlatColor(new Color((byte)150, (byte)0, (byte)0, (byte)100));
+            prim.setFlatColor(new Color(150, 0, 0, 100));
             prim.setShadeMode(eShadeMode.eFlat);
             primList.append(prim);
 
@@ -32,7 +32,7 @@ namespace XNA_SceneNode
             Vector3 rs1 = new Vector3(at.X, at.Y - 1.0f, 0);
             Vector3 re1 = new Vector3(at.X + 0.5f, at.Y + 1.0f, 0);
             prim.setCorners(rs1, re1);
-            prim.setFlatColor(new Color((byte)200, (byte)200, (byte)0));
+            prim.setFlatColor(new Color(200, 200, 0));
             prim.setShadeMode(eShadeMode.eFlat);
             primList.append(prim);
 
@@ -40,7 +40,7 @@ namespace XNA_SceneNode
             Vector3 rs2 = new Vector3(at.X + 2.5f, at.Y - 1.0f, 0);
             Vector3 re2 = new Vector3(at.X + 3.0f, at.Y + 1.0f, 0);
             prim.setCorners(rs2, re2);
-            prim.setFlatColor(new Color((byte)200, (byte)200, (byte)0));
+            prim.setFlatColor(new Color(200, 200, 0));
             prim.setShadeMode(eShadeMode.eFlat);
             primList.append(prim);
 

@@ -19,7 +19,7 @@ namespace XNA_SceneNode
             UWB_PrimitiveCircle basic = new UWB_PrimitiveCircle();
             basic.setCenter(at);                       
             basic.setRadius(1.0f);
-            basic.setFlatColor(new Color((byte)0, (byte)150, (byte)0, (byte)100));
+            basic.setFlatColor(new Color(0, 150, 0, 100));
             basic.setShadeMode(eShadeMode.eFlat);
             prim.append(basic);
 
@@ -28,7 +28,7 @@ namespace XNA_SceneNode
             Vector3 f1 = new Vector3(at.X + 0.5f, at.Y - 0.5f, 0);
             Vector3 f2 = new Vector3(at.X + 1.0f, at.Y + 0.5f, 0);
             fing.setCorners(f1, f2);
-            fing.setFlatColor(new Color((byte)0, (byte)0, (byte)0));
+            fing.setFlatColor(new Color(0, 0, 0));
             fing.setShadeMode(eShadeMode.eFlat);                       
             prim.append(fing);
 

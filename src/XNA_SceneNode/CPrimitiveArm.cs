@@ -22,9 +22,9 @@ namespace XNA_SceneNode
             bullet_top.setCenter(x - 0.25f, y, z);
             bullet_top.setRadius(0.45f);          
             bullet_top.setShadeMode(eShadeMode.eTriColor);
-            bullet_top.setColor1(new Color((byte)0, (byte)230, (byte)0));
-            bullet_top.setColor2(new Color((byte)50, (byte)150, (byte)50, (byte)100));
-            bullet_top.setColor3(new Color((byte)0, (byte)0, (byte)0, (byte)100));
+            bullet_top.setColor1(new Color(0, 230, 0));
+            bullet_top.setColor2(new Color(50, 150, 50, 100));
+            bullet_top.setColor3(new Color(0, 0, 0, 100));
             bullet_top.setFillModeSize(0, 12);
             this.append(bullet_top);
 
@@ -32,9 +32,9 @@ namespace XNA_SceneNode
             bullet_mid.setCenter(x - 0.25f, y, z);
             bullet_mid.setRadius(0.4f);
             bullet_mid.setShadeMode(eShadeMode.eTriColor);
-            bullet_mid.setColor1(new Color((byte)0, (byte)230, (byte)0));
-            bullet_mid.setColor2(new Color((byte)50, (byte)150, (byte)50, (byte)100));
-            bullet_mid.setColor3(new Color((byte)0, (byte)0, (byte)0, (byte)100));
+            bullet_mid.setColor1(new Color(0, 230, 0));
+            bullet_mid.setColor2(new Color(50, 150, 50, 100));
+            bullet_mid.setColor3(new Color(0, 0, 0, 100));
             bullet_mid.setFillModeSize(0, 12);
             this.append(bullet_mid);
 
@@ -42,9 +42,9 @@ namespace XNA_SceneNode
             bullet_lwr.setCenter(x - 0.25f, y, z);
             bullet_lwr.setRadius(0.35f);
             bullet_lwr.setShadeMode(eShadeMode.eTriColor);
-            bullet_lwr.setColor1(new Color((byte)0, (byte)230, (byte)0));
-            bullet_lwr.setColor2(new Color((byte)50, (byte)150, (byte)50, (byte)100));
-            bullet_lwr.setColor3(new Color((byte)0, (byte)0, (byte)0, (byte)100));
+            bullet_lwr.setColor1(new Color(0, 230, 0));
+            bullet_lwr.setColor2(new Color(50, 150, 50, 100));
+            bullet_lwr.setColor3(new Color(0, 0, 0, 100));
             bullet_lwr.setFillModeSize(0, 12);
             this.append(bullet_lwr);
             

@@ -30,7 +30,7 @@ namespace XNA_SceneNode
             camera = new UWB_PrimitiveRectangle();
             // The frame starts as a filled 120 x 66 rectangle with one corner at the origin.
             camera.setCorners(new Vector3(0, 0, 0), new Vector3(120, 66, 0));
-            camera.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color((byte)255, (byte)0, (byte)0));
+            camera.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color(255, 0, 0));
             camera.setShadeMode(eShadeMode.eFlat);
             camera.setFillMode(eFillMode.eFilled);
             lod = eLevelofDetail.eMedium;

@@ -34,14 +34,14 @@ namespace XNA_SceneNode
 
         public override void DrawGraphics()
         {
-            ((UWB_IWindowHandler)this).BeginScene();
+            BeginScene();
 
             // Draw the modelly thing
             loadW2NDCXform();
             // The world-to-NDC transform is loaded first, so the model draws in world coordinates
             // between BeginScene and EndSceneAndShow.
             Program.getModel().drawModel();
-            ((UWB_IWindowHandler)this).EndSceneAndShow();
+            EndSceneAndShow();
         }
 
         public override void OnMouseButton(bool down, System.Windows.Forms.MouseEventArgs e)

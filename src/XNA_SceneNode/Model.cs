@@ -45,7 +45,7 @@ namespace XNA_SceneNode
         // The body is a 2 x 10 rectangle centred on the body node's origin, with a circle of
         // radius 1.75 over its middle.
         face1.setCorners(new Vector3(-1f, -5.0f, 0.0f), new Vector3(1f, 5f, 0));
-        face1.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color((byte)50, (byte)50, (byte)255));
+        face1.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color(50, 50, 255));
         face1.setShadeMode(eShadeMode.eFlat);
         spShipPrim.append(face1);
         
@@ -53,7 +53,7 @@ namespace XNA_SceneNode
         UWB_PrimitiveCircle face2 = new UWB_PrimitiveCircle();
         face2.setCenter(0f, 0f, 0.0f); 
         face2.setRadius(1.75f);
-        face2.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color((byte)0, (byte)0, (byte)100, (byte)100));       
+        face2.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color(0, 0, 100, 100));       
         face2.setShadeMode(eShadeMode.eFlat);
         spShipPrim.append(face2);
 
@@ -271,8 +271,8 @@ namespace XNA_SceneNode
     /// </summary>
     public void drawGrid(UWB_DrawHelper drawHelper, UWB_BoundingBox bounds)
     {
-        Microsoft.Xna.Framework.Graphics.Color CYAN = new Microsoft.Xna.Framework.Graphics.Color((byte)150, (byte)150, (byte)150);
-        Microsoft.Xna.Framework.Graphics.Color gridColor = new Microsoft.Xna.Framework.Graphics.Color((byte)130, (byte)30, (byte)30);
+        Microsoft.Xna.Framework.Graphics.Color CYAN = new Microsoft.Xna.Framework.Graphics.Color(150, 150, 150);
+        Microsoft.Xna.Framework.Graphics.Color gridColor = new Microsoft.Xna.Framework.Graphics.Color(130, 30, 30);
 
         drawHelper.setColor1(CYAN);
         drawHelper.setColor1(CYAN);
