@@ -238,7 +238,7 @@ namespace XNA_SceneNode
 
             #region Create Background rectangle
             background = new UWB_PrimitiveRectangle();
-            background.setShadeMode(eShadeMode.Flat);
+            background.setShadeMode(eShadeMode.eFlat);
             background.setCorners(new Vector3(-100, -80, 0), new Vector3(280, 240, 0));
             background.enableTexturing(true);
             background.setTextureFileName("space3");
@@ -283,7 +283,7 @@ namespace XNA_SceneNode
             #region Giving life to the spacePort
             UWB_PrimitiveCircle spacePort = new UWB_PrimitiveCircle();
             spacePort.setCenter(0, 0, 0);
-            spacePort.setShadeMode(eShadeMode.Flat);
+            spacePort.setShadeMode(eShadeMode.eFlat);
             spacePort.setTextureFileName("SpacePort1");
             spacePort.enableTexturing(true);
             spacePort.setRadius(6);
@@ -296,7 +296,7 @@ namespace XNA_SceneNode
             UWB_SceneNode orbiting1Ship1 = new UWB_SceneNode();
             UWB_PrimitiveRectangle orbiting1Ship1Rectangle = new UWB_PrimitiveRectangle();
             orbiting1Ship1Rectangle.setCorners(new Vector3(-1, 6, 0), new Vector3(1, 16, 0));
-            orbiting1Ship1Rectangle.setShadeMode(eShadeMode.Flat);
+            orbiting1Ship1Rectangle.setShadeMode(eShadeMode.eFlat);
             orbiting1Ship1Rectangle.setFlatColor(Color.Silver);           
             orbiting1Ship1.setPrimitive(orbiting1Ship1Rectangle);
             orbiting1Ship1.angularVel = 1;
@@ -333,7 +333,7 @@ namespace XNA_SceneNode
             UWB_SceneNode orbiting1Ship2 = new UWB_SceneNode();
             UWB_PrimitiveRectangle orbiting1Ship2Rectangle = new UWB_PrimitiveRectangle();
             orbiting1Ship2Rectangle.setCorners(new Vector3(-1, 6, 0), new Vector3(1, 16, 0));
-            orbiting1Ship2Rectangle.setShadeMode(eShadeMode.Flat);
+            orbiting1Ship2Rectangle.setShadeMode(eShadeMode.eFlat);
             orbiting1Ship2Rectangle.setFlatColor(Color.Silver);
             orbiting1Ship2.setPrimitive(orbiting1Ship2Rectangle);
             orbiting1Ship2.angularVel = 1;
@@ -371,7 +371,7 @@ namespace XNA_SceneNode
             UWB_SceneNode orbiting1Ship3 = new UWB_SceneNode();
             UWB_PrimitiveRectangle orbiting1Ship3Recatangle = new UWB_PrimitiveRectangle();
             orbiting1Ship3Recatangle.setCorners(new Vector3(-1, 6, 0), new Vector3(1, 16, 0));
-            orbiting1Ship3Recatangle.setShadeMode(eShadeMode.Flat);
+            orbiting1Ship3Recatangle.setShadeMode(eShadeMode.eFlat);
             orbiting1Ship3Recatangle.setFlatColor(Color.Silver);
             orbiting1Ship3.setPrimitive(orbiting1Ship3Recatangle);
             orbiting1Ship3.angularVel = 1;
@@ -409,7 +409,7 @@ namespace XNA_SceneNode
             UWB_SceneNode orbiting1Ship4 = new UWB_SceneNode();
             UWB_PrimitiveRectangle orbiting1Ship4Rectangle = new UWB_PrimitiveRectangle();
             orbiting1Ship4Rectangle.setCorners(new Vector3(-1, 6, 0), new Vector3(1, 16, 0));
-            orbiting1Ship4Rectangle.setShadeMode(eShadeMode.Flat);
+            orbiting1Ship4Rectangle.setShadeMode(eShadeMode.eFlat);
             orbiting1Ship4Rectangle.setFlatColor(Color.Silver);
             orbiting1Ship4.setPrimitive(orbiting1Ship4Rectangle);
             orbiting1Ship4.angularVel = 1;
@@ -447,7 +447,7 @@ namespace XNA_SceneNode
             UWB_SceneNode orbiting1Ship5 = new UWB_SceneNode();
             UWB_PrimitiveRectangle orbiting1Ship5Rectangle = new UWB_PrimitiveRectangle();
             orbiting1Ship5Rectangle.setCorners(new Vector3(-1, 6, 0), new Vector3(1, 16, 0));
-            orbiting1Ship5Rectangle.setShadeMode(eShadeMode.Flat);
+            orbiting1Ship5Rectangle.setShadeMode(eShadeMode.eFlat);
             orbiting1Ship5Rectangle.setFlatColor(Color.Silver);
             orbiting1Ship5.setPrimitive(orbiting1Ship5Rectangle);
             orbiting1Ship5.angularVel = 1;
@@ -1487,83 +1487,83 @@ namespace XNA_SceneNode
             hullCircle.setRadius(3.8f);
             hullCircle.enableBlending(true);
             hullCircle.setFlatColor(Color.Silver);
-            hullCircle.setShadeMode(eShadeMode.Flat);
+            hullCircle.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveCircle hullHole = new UWB_PrimitiveCircle();
             hullHole.setCenter(Vector3.Zero);
             hullHole.setRadius(3.5f);
             hullHole.enableBlending(true);
             hullHole.setFlatColor(Color.Black);
-            hullHole.setShadeMode(eShadeMode.Flat);
+            hullHole.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle thruster1 = new UWB_PrimitiveRectangle();
             thruster1.setCorners(new Vector3(-1.6f, -2.7f, 0), new Vector3(1.6f, -1.6f, 0));
             thruster1.setFlatColor(Color.White);
             thruster1.enableBlending(true);
-            thruster1.setShadeMode(eShadeMode.Flat);
+            thruster1.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle thruster2 = new UWB_PrimitiveRectangle();
             thruster2.setCorners(new Vector3(-2.0f, -1.0f, 0), new Vector3(-2.8f, 1.0f, 0));
             thruster2.setFlatColor(Color.White);
             thruster2.enableBlending(true);
-            thruster2.setShadeMode(eShadeMode.Flat);
+            thruster2.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle thruster3 = new UWB_PrimitiveRectangle();
             thruster3.setCorners(new Vector3(2.0f, 1.0f, 0), new Vector3(2.8f, -1.0f, 0));
             thruster3.setFlatColor(Color.White);
             thruster3.enableBlending(true);
-            thruster3.setShadeMode(eShadeMode.Flat);
+            thruster3.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle thruster4 = new UWB_PrimitiveRectangle();
             thruster4.setCorners(new Vector3(2.2f, 0.8f, 0), new Vector3(2.6f, -0.8f, 0));
             thruster4.setFlatColor(Color.Black);
             thruster4.enableBlending(true);
-            thruster4.setShadeMode(eShadeMode.Flat);
+            thruster4.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle thruster5 = new UWB_PrimitiveRectangle();
             thruster5.setCorners(new Vector3(-2.2f, -0.8f, 0), new Vector3(-2.6f, 0.8f, 0));
             thruster5.setFlatColor(Color.Black);
             thruster5.enableBlending(true);
-            thruster5.setShadeMode(eShadeMode.Flat);
+            thruster5.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle thruster6 = new UWB_PrimitiveRectangle();
             thruster6.setCorners(new Vector3(-1.2f, -1.6f, 0), new Vector3(1.2f, -1.1f, 0));
             thruster6.setFlatColor(Color.RoyalBlue);
             thruster6.enableBlending(true);
-            thruster6.setShadeMode(eShadeMode.Flat);
+            thruster6.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle thruster7a = new UWB_PrimitiveRectangle();
             thruster7a.setCorners(new Vector3(-1.6f, -2.7f, 0), new Vector3(-0.8f, -2.15f, 0));
             thruster7a.setFlatColor(Color.Black);
             thruster7a.enableBlending(true);
-            thruster7a.setShadeMode(eShadeMode.Flat);
+            thruster7a.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle thruster7b = new UWB_PrimitiveRectangle();
             thruster7b.setCorners(new Vector3(1.6f, -2.7f, 0), new Vector3(0.8f, -2.15f, 0));
             thruster7b.setFlatColor(Color.Black);
             thruster7b.enableBlending(true);
-            thruster7b.setShadeMode(eShadeMode.Flat);
+            thruster7b.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveLine lineSegment1 = new UWB_PrimitiveLine();
             lineSegment1.setStartPoint(-1.6f, -2.15f, 0);
             lineSegment1.setEndPoint(1.6f, -2.15f, 0);
             lineSegment1.setFlatColor(Color.Black);
             lineSegment1.enableBlending(true);
-            lineSegment1.setShadeMode(eShadeMode.Flat);
+            lineSegment1.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveLine lineSegment2 = new UWB_PrimitiveLine();
             lineSegment2.setStartPoint(-0.8f, -1.6f, 0);
             lineSegment2.setEndPoint(-0.8f, -2.7f, 0);
             lineSegment2.setFlatColor(Color.Black);
             lineSegment2.enableBlending(true);
-            lineSegment2.setShadeMode(eShadeMode.Flat);
+            lineSegment2.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveLine lineSegment3 = new UWB_PrimitiveLine();
             lineSegment3.setStartPoint(0.8f, -1.6f, 0);
             lineSegment3.setEndPoint(0.8f, -2.7f, 0);
             lineSegment3.setFlatColor(Color.Black);
             lineSegment3.enableBlending(true);
-            lineSegment3.setShadeMode(eShadeMode.Flat);
+            lineSegment3.setShadeMode(eShadeMode.eFlat);
 
             hullList.append(hullCircle);
             hullList.append(hullHole);
@@ -1586,7 +1586,7 @@ namespace XNA_SceneNode
             gunBase = new UWB_PrimitiveRectangle();
             gunBase.setCorners(new Vector3(-1, 0, 0), new Vector3(1, 6, 0));
             gunBase.setFlatColor(Color.Red);
-            gunBase.setShadeMode(eShadeMode.Flat);
+            gunBase.setShadeMode(eShadeMode.eFlat);
             gunBase.enableBlending(true);
 
             mGunBase.setPrimitive(gunBase);
@@ -1598,7 +1598,7 @@ namespace XNA_SceneNode
             gun.setEndPoint(0, 2, 0);
             gun.setFlatColor(Color.Blue);
             gun.enableBlending(true);
-            gun.setShadeMode(eShadeMode.Flat);
+            gun.setShadeMode(eShadeMode.eFlat);
 
             mGun.setPrimitive(gun);
             #endregion
@@ -1609,22 +1609,22 @@ namespace XNA_SceneNode
             UWB_PrimitiveRectangle wall1 = new UWB_PrimitiveRectangle();
             wall1.setCorners(new Vector3(-5, -5, 0), new Vector3(0, 161, 0));
             wall1.setFlatColor(Color.White);
-            wall1.setShadeMode(eShadeMode.Flat);
+            wall1.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle wall2 = new UWB_PrimitiveRectangle();
             wall2.setCorners(new Vector3(0, 156, 0), new Vector3(200, 161, 0));
             wall2.setFlatColor(Color.White);
-            wall2.setShadeMode(eShadeMode.Flat);
+            wall2.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle wall3 = new UWB_PrimitiveRectangle();
             wall3.setCorners(new Vector3(0, -5, 0), new Vector3(200, 0, 0));
             wall3.setFlatColor(Color.White);
-            wall3.setShadeMode(eShadeMode.Flat);
+            wall3.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle wall4 = new UWB_PrimitiveRectangle();
             wall4.setCorners(new Vector3(200, -5, 0), new Vector3(205, 161, 0));
             wall4.setFlatColor(Color.White);
-            wall4.setShadeMode(eShadeMode.Flat);
+            wall4.setShadeMode(eShadeMode.eFlat);
 
             UWB_PrimitiveRectangle wall5 = new UWB_PrimitiveRectangle();
             wall5.setCorners(new Vector3(18, 0, 0), new Vector3(22, 40, 0));
