@@ -29,7 +29,7 @@ namespace XNA_SceneNode
 
             camera = new UWB_PrimitiveRectangle();
             // The frame starts as a filled 120 x 66 rectangle with one corner at the origin.
-            camera.setCorners(new Vector3(0, 0, 0), new Vector3(120, 66, 0));
+            camera.setCorners(new Vector3(0, 0, 0), new Vector3(SpaceRace.CameraCloseX, SpaceRace.CameraCloseY, 0));
             camera.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color(255, 0, 0));
             camera.setShadeMode(eShadeMode.eFlat);
             camera.setFillMode(eFillMode.eFilled);
