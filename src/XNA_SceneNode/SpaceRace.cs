@@ -301,9 +301,9 @@ namespace XNA_SceneNode
             orbiting1Ship1.setPrimitive(orbiting1Ship1Rectangle);
             orbiting1Ship1.angularVel = 1;
 
-            #region property
+            #region spinning bar
 
-            UWB_SceneNode mPJunc = new UWB_SceneNode();
+            UWB_SceneNode bar = new UWB_SceneNode();
             UWB_PrimitiveRectangle rect = new UWB_PrimitiveRectangle();
             rect.setCorners(new Vector3(-5, -0.7f, 0), new Vector3(5, 0.7f, 0));
             rect.setFlatColor(Color.Black);
@@ -319,14 +319,14 @@ namespace XNA_SceneNode
             list.append(rect);
             list.append(circleLeft);
             list.append(circleRight);
-            mPJunc.setPrimitive(list);
-            UWB_XFormInfo xFormInfoMP = new UWB_XFormInfo();
-            xFormInfoMP.setTranslation(new Vector3(0, 16, 0));
-            mPJunc.angularVel = 4;
-            mPJunc.setXFormInfo(xFormInfoMP);
+            bar.setPrimitive(list);
+            UWB_XFormInfo barXFormInfo = new UWB_XFormInfo();
+            barXFormInfo.setTranslation(new Vector3(0, 16, 0));
+            bar.angularVel = 4;
+            bar.setXFormInfo(barXFormInfo);
             #endregion
 
-            orbiting1Ship1.insertChildNode(mPJunc);
+            orbiting1Ship1.insertChildNode(bar);
             mSpaceport.insertChildNode(orbiting1Ship1);
             #endregion
             #region 2
@@ -341,8 +341,8 @@ namespace XNA_SceneNode
             orbiting1Ship2XFormInfo.setRotationDegrees(72);
             orbiting1Ship2.setXFormInfo(orbiting1Ship2XFormInfo);
 
-            #region property
-            UWB_SceneNode mPJunc1 = new UWB_SceneNode();
+            #region spinning bar
+            UWB_SceneNode bar1 = new UWB_SceneNode();
             UWB_PrimitiveRectangle rect1 = new UWB_PrimitiveRectangle();
             rect1.setCorners(new Vector3(-5, -0.7f, 0), new Vector3(5, 0.7f, 0));
             rect1.setFlatColor(Color.Black);
@@ -358,13 +358,13 @@ namespace XNA_SceneNode
             list1.append(rect1);
             list1.append(circleLeft1);
             list1.append(circleRight1);
-            mPJunc1.setPrimitive(list1);
-            UWB_XFormInfo xFormInfoMP1 = new UWB_XFormInfo();
-            xFormInfoMP1.setTranslation(new Vector3(0, 16, 0));
-            mPJunc1.setXFormInfo(xFormInfoMP1);
-            mPJunc1.angularVel = 4;
+            bar1.setPrimitive(list1);
+            UWB_XFormInfo barXFormInfo1 = new UWB_XFormInfo();
+            barXFormInfo1.setTranslation(new Vector3(0, 16, 0));
+            bar1.setXFormInfo(barXFormInfo1);
+            bar1.angularVel = 4;
             #endregion
-            orbiting1Ship2.insertChildNode(mPJunc1);
+            orbiting1Ship2.insertChildNode(bar1);
             mSpaceport.insertChildNode(orbiting1Ship2);
             #endregion
             #region 3
@@ -379,8 +379,8 @@ namespace XNA_SceneNode
             orbiting1Ship3XFormInfo.setRotationDegrees(144);
             orbiting1Ship3.setXFormInfo(orbiting1Ship3XFormInfo);
 
-            #region property
-            UWB_SceneNode mPJunc2 = new UWB_SceneNode();
+            #region spinning bar
+            UWB_SceneNode bar2 = new UWB_SceneNode();
             UWB_PrimitiveRectangle rect2 = new UWB_PrimitiveRectangle();
             rect2.setCorners(new Vector3(-5, -0.7f, 0), new Vector3(5, 0.7f, 0));
             rect2.setFlatColor(Color.Black);
@@ -396,13 +396,13 @@ namespace XNA_SceneNode
             list2.append(rect2);
             list2.append(circleLeft2);
             list2.append(circleRight2);
-            mPJunc2.setPrimitive(list2);
-            UWB_XFormInfo xFormInfoMP2 = new UWB_XFormInfo();
-            xFormInfoMP2.setTranslation(new Vector3(0, 16, 0));
-            mPJunc2.setXFormInfo(xFormInfoMP2);
-            mPJunc2.angularVel = 4;
+            bar2.setPrimitive(list2);
+            UWB_XFormInfo barXFormInfo2 = new UWB_XFormInfo();
+            barXFormInfo2.setTranslation(new Vector3(0, 16, 0));
+            bar2.setXFormInfo(barXFormInfo2);
+            bar2.angularVel = 4;
             #endregion
-            orbiting1Ship3.insertChildNode(mPJunc2);
+            orbiting1Ship3.insertChildNode(bar2);
             mSpaceport.insertChildNode(orbiting1Ship3);
             #endregion
             #region 4
@@ -417,8 +417,8 @@ namespace XNA_SceneNode
             orbiting1Ship4XFormInfo.setRotationDegrees(216);
             orbiting1Ship4.setXFormInfo(orbiting1Ship4XFormInfo);
 
-            #region property
-            UWB_SceneNode mPJunc3 = new UWB_SceneNode();
+            #region spinning bar
+            UWB_SceneNode bar3 = new UWB_SceneNode();
             UWB_PrimitiveRectangle rect3 = new UWB_PrimitiveRectangle();
             rect3.setCorners(new Vector3(-5, -0.7f, 0), new Vector3(5, 0.7f, 0));
             rect3.setFlatColor(Color.Black);
@@ -434,13 +434,13 @@ namespace XNA_SceneNode
             list3.append(rect3);
             list3.append(circleLeft3);
             list3.append(circleRight3);
-            mPJunc3.setPrimitive(list3);
-            UWB_XFormInfo xFormInfoMP3 = new UWB_XFormInfo();
-            xFormInfoMP3.setTranslation(new Vector3(0, 16, 0));
-            mPJunc3.setXFormInfo(xFormInfoMP3);
-            mPJunc3.angularVel = 4;
+            bar3.setPrimitive(list3);
+            UWB_XFormInfo barXFormInfo3 = new UWB_XFormInfo();
+            barXFormInfo3.setTranslation(new Vector3(0, 16, 0));
+            bar3.setXFormInfo(barXFormInfo3);
+            bar3.angularVel = 4;
             #endregion
-            orbiting1Ship4.insertChildNode(mPJunc3);
+            orbiting1Ship4.insertChildNode(bar3);
             mSpaceport.insertChildNode(orbiting1Ship4);
             #endregion
             #region 5
@@ -455,8 +455,8 @@ namespace XNA_SceneNode
             orbiting1Ship5XFormInfo.setRotationDegrees(288);
             orbiting1Ship5.setXFormInfo(orbiting1Ship5XFormInfo);
 
-            #region property
-            UWB_SceneNode mPJunc4 = new UWB_SceneNode();
+            #region spinning bar
+            UWB_SceneNode bar4 = new UWB_SceneNode();
             UWB_PrimitiveRectangle rect4 = new UWB_PrimitiveRectangle();
             rect4.setCorners(new Vector3(-5, -0.7f, 0), new Vector3(5, 0.7f, 0));
             rect4.setFlatColor(Color.Black);
@@ -472,13 +472,13 @@ namespace XNA_SceneNode
             list4.append(rect4);
             list4.append(circleLeft4);
             list4.append(circleRight4);
-            mPJunc4.setPrimitive(list4);
-            UWB_XFormInfo xFormInfoMP4 = new UWB_XFormInfo();
-            xFormInfoMP4.setTranslation(new Vector3(0, 16, 0));
-            mPJunc4.setXFormInfo(xFormInfoMP4);
-            mPJunc4.angularVel = 4;
+            bar4.setPrimitive(list4);
+            UWB_XFormInfo barXFormInfo4 = new UWB_XFormInfo();
+            barXFormInfo4.setTranslation(new Vector3(0, 16, 0));
+            bar4.setXFormInfo(barXFormInfo4);
+            bar4.angularVel = 4;
             #endregion
-            orbiting1Ship5.insertChildNode(mPJunc4);
+            orbiting1Ship5.insertChildNode(bar4);
             mSpaceport.insertChildNode(orbiting1Ship5);
             #endregion
 
@@ -692,8 +692,8 @@ namespace XNA_SceneNode
         private void collideHeroWithSpaceport()
         {
             #region hero variables
-            Vector3 mPJunc = new Vector3(-5, 0, 0);
-            Vector3 mPJunc1 = new Vector3(5, 0, 0);
+            Vector3 barLeftEnd = new Vector3(-5, 0, 0);
+            Vector3 barRightEnd = new Vector3(5, 0, 0);
             UWB_XFormInfo mHullRef2_info = mHullRef2.getXFormInfo();            
             UWB_XFormInfo mHullRef_info = mHullRef.getXFormInfo();
             UWB_XFormInfo mHull_info = mHull.getXFormInfo();
@@ -711,38 +711,32 @@ namespace XNA_SceneNode
                 // transforms of the ship before.
                 mDrawHelper.pushModelTransform();
 
-                UWB_XFormInfo sp1_info = mSpaceport.getXFormInfo();
+                UWB_XFormInfo spaceport_info = mSpaceport.getXFormInfo();
 
-                UWB_SceneNode child = mSpaceport.getChildNode(i);
+                UWB_SceneNode ship = mSpaceport.getChildNode(i);
 
-                UWB_XFormInfo child_info = child.getXFormInfo();
+                UWB_XFormInfo ship_info = ship.getXFormInfo();
 
-                UWB_SceneNode child2 = child.getChildNode(0);
+                UWB_SceneNode bar = ship.getChildNode(0);
 
-                // The cast relies on the bar's primitive list, which the constructor builds as
-                // rectangle, left circle, right circle.
-                UWB_PrimitiveList list = (UWB_PrimitiveList)child2.getPrimitive();
+                UWB_XFormInfo bar_info = bar.getXFormInfo();
 
-                UWB_PrimitiveCircle circle = (UWB_PrimitiveCircle)list.primitiveAt(1);
+                Vector3 leftEnd = barLeftEnd;
+                Vector3 rightEnd = barRightEnd;
 
-                UWB_XFormInfo z = child2.getXFormInfo();
+                spaceport_info.setupModelStack(mDrawHelper);
+                ship_info.setupModelStack(mDrawHelper);
+                bar_info.setupModelStack(mDrawHelper);
 
-                Vector3 tempPJunc = mPJunc;
-                Vector3 tempPJunc1 = mPJunc1;
-
-                sp1_info.setupModelStack(mDrawHelper);
-                child_info.setupModelStack(mDrawHelper);
-                z.setupModelStack(mDrawHelper);
-
-                mDrawHelper.transformPoint(ref tempPJunc);
-                mDrawHelper.transformPoint(ref tempPJunc1);
+                mDrawHelper.transformPoint(ref leftEnd);
+                mDrawHelper.transformPoint(ref rightEnd);
 
                 // cc is the bar's own origin in world space. The ship is reparented around it when
                 // it breaks apart.
                 mDrawHelper.transformPoint(ref cc);
                 #endregion
 
-                Vector3 a = h - tempPJunc;
+                Vector3 a = h - leftEnd;
 
                 // The radius of 3.5 equals the hull's inner circle radius. Touching the left end
                 // adds floor(seconds left) times 5. For example, 42.7 s left gives 210 points.
@@ -756,22 +750,20 @@ namespace XNA_SceneNode
                     // The hull is placed relative to the bar origin. mHullRef2 then spins it at
                     // the bar's speed of 4, and mHullRef turns it around the spaceport at the
                     // ship's speed of 1, so it follows the orbit.
-                    Vector3 xyz = h - cc;
-                    mHull_info.setTranslation(xyz);
+                    mHull_info.setTranslation(h - cc);
                     mHull.setXFormInfo(mHull_info);
 
-                    Vector3 ghi = cc - sp1_info.getTranslation();
-                    mHullRef2_info.setTranslation(ghi);
+                    mHullRef2_info.setTranslation(cc - spaceport_info.getTranslation());
                     mHullRef2.angularVel = 4.0f;
                     mHullRef2.setXFormInfo(mHullRef2_info);
 
-                    mHullRef_info.setTranslation(sp1_info.getTranslation());
+                    mHullRef_info.setTranslation(spaceport_info.getTranslation());
                     mHullRef.angularVel = 1.0f;
                     mHullRef.setXFormInfo(mHullRef_info);
                     #endregion
                 }
 
-                Vector3 b = h - tempPJunc1;
+                Vector3 b = h - rightEnd;
 
                 // Both ends are tested on their own each frame. If the hull is near both, the
                 // bonus and the sound are applied twice.
@@ -783,16 +775,14 @@ namespace XNA_SceneNode
                     hullFreeze = true;
 
                     #region Break the hull into peices
-                    Vector3 xyz = h - cc;
-                    mHull_info.setTranslation(xyz);
+                    mHull_info.setTranslation(h - cc);
                     mHull.setXFormInfo(mHull_info);
 
-                    Vector3 ghi = cc - sp1_info.getTranslation();
-                    mHullRef2_info.setTranslation(ghi);
+                    mHullRef2_info.setTranslation(cc - spaceport_info.getTranslation());
                     mHullRef2.angularVel = 4.0f;
                     mHullRef2.setXFormInfo(mHullRef2_info);
 
-                    mHullRef_info.setTranslation(sp1_info.getTranslation());
+                    mHullRef_info.setTranslation(spaceport_info.getTranslation());
                     mHullRef.angularVel = 1.0f;
                     mHullRef.setXFormInfo(mHullRef_info);
                     #endregion
