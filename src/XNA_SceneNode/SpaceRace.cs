@@ -575,8 +575,6 @@ namespace XNA_SceneNode
                 mAsteroidsLeft = asteroids.count();
                 #endregion
 
-                eLevelofDetail lod = mDrawHelper.getLod();
-
                 int count = mBullets.count();
 
                 // The bullets are walked backwards, following the same pattern as the deletion
@@ -1193,7 +1191,6 @@ namespace XNA_SceneNode
         #region Fire Bullet
         private void fireBullet(Vector3 bulletModifier)
         {
-            #region 3xb Fire Bullet
             mDrawHelper.pushModelTransform();
 
             // (0,6) is the tip of the gun base in its own space. It is transformed by the hull and
@@ -1220,7 +1217,6 @@ namespace XNA_SceneNode
             bullet.setVelocity(bulletVelocity);
             bullet.setFlatColor(Color.Silver);
             mBullets.append(bullet);
-            #endregion
             playLaserSound();
             // Each shot costs one point.
             mScore -= 1;
@@ -1362,10 +1358,10 @@ namespace XNA_SceneNode
                 Keys[] pressedKeys = keyState.GetPressedKeys();
 
                 UWB_XFormInfo hull_info = mHull.getXFormInfo();
-                Vector3 Bullat = Vector3.Zero;
+                Vector3 bulletModifier = Vector3.Zero;
 
-                // Bullat is added to the bullet velocity so shots carry the direction of motion.
-                // It is 15 on each axis that a key is held.
+                // bulletModifier is added to the bullet velocity so shots carry the direction of
+                // motion. It is 15 on each axis that a key is held.
                 float hullVel = 15f;
 
                 // Each movement key moves the hull 0.5 per frame, not per second. Later keys
@@ -1375,33 +1371,32 @@ namespace XNA_SceneNode
                     updateHullVelocity(new Vector3(0, 0.5f, 0));
                     hull_info.setRotationDegrees(0);
                     mHull.setXFormInfo(hull_info);
-                    Bullat.Y = hullVel;
+                    bulletModifier.Y = hullVel;
                 }
                 if (pressedKeys.Contains(Keys.A)) // Hull Left
                 {
                     updateHullVelocity(new Vector3(-0.5f, 0, 0));
                     hull_info.setRotationDegrees(90);
                     mHull.setXFormInfo(hull_info);
-                    Bullat.X = -hullVel;
+                    bulletModifier.X = -hullVel;
                 }
                 if (pressedKeys.Contains(Keys.D)) // Hull Right
                 {
                     updateHullVelocity(new Vector3(0.5f, 0, 0));
                     hull_info.setRotationDegrees(-90);
                     mHull.setXFormInfo(hull_info);
-                    Bullat.X = hullVel;
+                    bulletModifier.X = hullVel;
                 }
                 if (pressedKeys.Contains(Keys.S)) //Hull Down
                 {
                     updateHullVelocity(new Vector3(0, -0.5f, 0));
                     hull_info.setRotationDegrees(180);
                     mHull.setXFormInfo(hull_info);
-                    Bullat.Y = -hullVel;
+                    bulletModifier.Y = -hullVel;
                 }
                 if (pressedKeys.Contains(Keys.K)) // Hull go back to Spaceport
                 {
-                    UWB_XFormInfo temp1 = mHull.getXFormInfo();
-                    temp1.setTranslation(new Vector3(139, 150, 0));
+                    hull_info.setTranslation(new Vector3(139, 150, 0));
                 }
 
                 if (pressedKeys.Contains(Keys.Left)) // Rotate Gun left
@@ -1415,7 +1410,7 @@ namespace XNA_SceneNode
                 // The time between shots is mRateOfFire: 0.15 s on Easy and 0.4 s on Hard.
                 if (pressedKeys.Contains(Keys.Space) && mLastBulletTime > mRateOfFire) //fire
                 {
-                    fireBullet(Bullat);
+                    fireBullet(bulletModifier);
                     mLastBulletTime = 0;
                 }
 
@@ -1822,26 +1817,26 @@ namespace XNA_SceneNode
 
         private UWB_SceneNode buildAsteroid(Vector3 translation, Vector3 velocity, double random, float angularVelocity)
         {
-            UWB_SceneNode wSN = new UWB_SceneNode();
-            UWB_PrimitiveCircle wPC = new UWB_PrimitiveCircle();
+            UWB_SceneNode asteroidNode = new UWB_SceneNode();
+            UWB_PrimitiveCircle asteroidCircle = new UWB_PrimitiveCircle();
             // For example, random = 0.5 gives a radius of 3.
             float radius = (float)(random * 4 + 1);
 
-            wPC.setRadius(radius);
-            wPC.enableTexturing(true);
-            wPC.setTextureFileName("Asteroid1");
+            asteroidCircle.setRadius(radius);
+            asteroidCircle.enableTexturing(true);
+            asteroidCircle.setTextureFileName("Asteroid1");
 
-            UWB_XFormInfo wInfo = wSN.getXFormInfo();
+            UWB_XFormInfo asteroidInfo = asteroidNode.getXFormInfo();
 
-            wInfo.setTranslation(translation);
+            asteroidInfo.setTranslation(translation);
 
-            wSN.setPrimitive(wPC);
-            wSN.setVelocity(velocity);
-            wSN.setXFormInfo(wInfo);
+            asteroidNode.setPrimitive(asteroidCircle);
+            asteroidNode.setVelocity(velocity);
+            asteroidNode.setXFormInfo(asteroidInfo);
 
-            wSN.angularVel = angularVelocity;
+            asteroidNode.angularVel = angularVelocity;
             
-            return wSN;
+            return asteroidNode;
         }
 
         private void playLaserSound()
