@@ -30,8 +30,8 @@ namespace XNA_SceneNode
     {           
         // Scene and body coordinates   
         mScene = new UWB_SceneNode("Scene");
-        UWB_SceneNode face = new UWB_SceneNode("Body");
-        mScene.insertChildNode(face);
+        UWB_SceneNode body = new UWB_SceneNode("Body");
+        mScene.insertChildNode(body);
 
 	    // Active node is always the scene node     
         mActiveNode = mScene;
@@ -41,44 +41,44 @@ namespace XNA_SceneNode
 
 
         //Creating body of ship
-        UWB_PrimitiveRectangle face1 = new UWB_PrimitiveRectangle();
+        UWB_PrimitiveRectangle bodyRectangle = new UWB_PrimitiveRectangle();
         // The body is a 2 x 10 rectangle centred on the body node's origin, with a circle of
         // radius 1.75 over its middle.
-        face1.setCorners(new Vector3(-1f, -5.0f, 0.0f), new Vector3(1f, 5f, 0));
-        face1.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color(50, 50, 255));
-        face1.setShadeMode(eShadeMode.eFlat);
-        spShipPrim.append(face1);
+        bodyRectangle.setCorners(new Vector3(-1f, -5.0f, 0.0f), new Vector3(1f, 5f, 0));
+        bodyRectangle.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color(50, 50, 255));
+        bodyRectangle.setShadeMode(eShadeMode.eFlat);
+        spShipPrim.append(bodyRectangle);
         
         //Creating middle of ship
-        UWB_PrimitiveCircle face2 = new UWB_PrimitiveCircle();
-        face2.setCenter(0f, 0f, 0.0f); 
-        face2.setRadius(1.75f);
-        face2.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color(0, 0, 100, 100));       
-        face2.setShadeMode(eShadeMode.eFlat);
-        spShipPrim.append(face2);
+        UWB_PrimitiveCircle bodyCircle = new UWB_PrimitiveCircle();
+        bodyCircle.setCenter(0f, 0f, 0.0f); 
+        bodyCircle.setRadius(1.75f);
+        bodyCircle.setFlatColor(new Microsoft.Xna.Framework.Graphics.Color(0, 0, 100, 100));       
+        bodyCircle.setShadeMode(eShadeMode.eFlat);
+        spShipPrim.append(bodyCircle);
 
 
-        face.setPrimitive(spShipPrim);
+        body.setPrimitive(spShipPrim);
 
 
         //Creating 2 arms
 
-        CArm leftDrum = new CArm(new Vector3(1.0f, 4.0f, 0.0f), "LeftArm");
-        CArm rightDrum = new CArm(new Vector3(1.0f, -4.0f, 0.0f), "RightArm");
+        CArm leftArm = new CArm(new Vector3(1.0f, 4.0f, 0.0f), "LeftArm");
+        CArm rightArm = new CArm(new Vector3(1.0f, -4.0f, 0.0f), "RightArm");
 
-        mLeftPalmNode = leftDrum.GetPalmNode();
-        mRightPalmNode = rightDrum.GetPalmNode();
+        mLeftPalmNode = leftArm.GetPalmNode();
+        mRightPalmNode = rightArm.GetPalmNode();
 
         //insert arms as child nodes
-        face.insertChildNode(leftDrum);
-        face.insertChildNode(rightDrum);
+        body.insertChildNode(leftArm);
+        body.insertChildNode(rightArm);
 
         // The arms are inserted before this transform is set, so they inherit the 90 degree turn
         // and the (0, -6) shift along with the body.
-        UWB_XFormInfo scaled_xform = face.getXFormInfo();
-        scaled_xform.setRotationDegrees(90);
-        scaled_xform.setTranslation(new Vector3(0, -6, 0));
-        face.setXFormInfo(scaled_xform);
+        UWB_XFormInfo body_xform = body.getXFormInfo();
+        body_xform.setRotationDegrees(90);
+        body_xform.setTranslation(new Vector3(0, -6, 0));
+        body.setXFormInfo(body_xform);
 
         
 
@@ -143,15 +143,15 @@ namespace XNA_SceneNode
         int n_bullets = mBullets.count();
         eLevelofDetail lod = mDrawHelper.getLod();                              
         
-        UWB_BoundingBox head_lhs = new UWB_BoundingBox();
-        UWB_BoundingBox head_rhs = new UWB_BoundingBox();                    
+        UWB_BoundingBox left_palm_bounds = new UWB_BoundingBox();
+        UWB_BoundingBox right_palm_bounds = new UWB_BoundingBox();                    
         
         // Resets the helper's transform so the palm bounds below are accumulated from the root and
         // come out in world coordinates.
         mDrawHelper.initializeModelTransform();
         
-        mScene.getNodeBounds(mLeftPalmNode, ref head_lhs, mDrawHelper, false); 
-        mScene.getNodeBounds(mRightPalmNode, ref head_rhs, mDrawHelper, false);
+        mScene.getNodeBounds(mLeftPalmNode, ref left_palm_bounds, mDrawHelper, false); 
+        mScene.getNodeBounds(mRightPalmNode, ref right_palm_bounds, mDrawHelper, false);
 
         int old_hit_count = mHitCount;
         
@@ -170,16 +170,16 @@ namespace XNA_SceneNode
                 {
                     mBullets.deletePrimitiveAt(i);
                 }
-                else if(head_lhs.intersects(bv))
+                else if(left_palm_bounds.intersects(bv))
                 {
                     // Left is tested first, so a projectile touching both palms counts only one
                     // hit. A projectile that stays inside a palm counts again on every update.
-                    prim.collisionResponse(mLeftPalmNode.getPrimitive(), head_lhs.getCenter());
+                    prim.collisionResponse(mLeftPalmNode.getPrimitive(), left_palm_bounds.getCenter());
                     ++mHitCount;
                 }
-                else if(head_rhs.intersects(bv))
+                else if(right_palm_bounds.intersects(bv))
                 {
-                    prim.collisionResponse(mRightPalmNode.getPrimitive(), head_rhs.getCenter());
+                    prim.collisionResponse(mRightPalmNode.getPrimitive(), right_palm_bounds.getCenter());
                     ++mHitCount;
                 }
             }
@@ -266,16 +266,16 @@ namespace XNA_SceneNode
 
     /// <summary>
     /// Draws one line per unit from min up to but not including max, so a -10..10 box gives 20
-    /// horizontal and 20 vertical lines. The lines at 0 use gridColor to mark the axes, and the
+    /// horizontal and 20 vertical lines. The lines at 0 use axisColor to mark the axes, and the
     /// colour is then set back.
     /// </summary>
     public void drawGrid(UWB_DrawHelper drawHelper, UWB_BoundingBox bounds)
     {
-        Microsoft.Xna.Framework.Graphics.Color CYAN = new Microsoft.Xna.Framework.Graphics.Color(150, 150, 150);
-        Microsoft.Xna.Framework.Graphics.Color gridColor = new Microsoft.Xna.Framework.Graphics.Color(130, 30, 30);
+        Microsoft.Xna.Framework.Graphics.Color gridColor = new Microsoft.Xna.Framework.Graphics.Color(150, 150, 150);
+        Microsoft.Xna.Framework.Graphics.Color axisColor = new Microsoft.Xna.Framework.Graphics.Color(130, 30, 30);
 
-        drawHelper.setColor1(CYAN);
-        drawHelper.setColor1(CYAN);
+        drawHelper.setColor1(gridColor);
+        drawHelper.setColor1(gridColor);
 
         Vector3 min = bounds.getMin();
         Vector3 max = bounds.getMax();
@@ -286,16 +286,16 @@ namespace XNA_SceneNode
         {
             if (i == 0)
             {
+                drawHelper.setColor1(axisColor);
+                drawHelper.setColor2(axisColor);
+                drawHelper.drawLine(new Vector3(min.X, i, 0), new Vector3(max.X, i, 0));
                 drawHelper.setColor1(gridColor);
                 drawHelper.setColor2(gridColor);
-                drawHelper.drawLine(new Vector3(min.X, i, 0), new Vector3(max.X, i, 0));
-                drawHelper.setColor1(CYAN);
-                drawHelper.setColor2(CYAN);
             }
             else
             {
-                drawHelper.setColor1(CYAN);
-                drawHelper.setColor2(CYAN);
+                drawHelper.setColor1(gridColor);
+                drawHelper.setColor2(gridColor);
                 drawHelper.drawLine(new Vector3(min.X, i, 0), new Vector3(max.X, i, 0));
             }
         }
@@ -305,16 +305,16 @@ namespace XNA_SceneNode
         {
             if (i == 0)
             {
+                drawHelper.setColor1(axisColor);
+                drawHelper.setColor2(axisColor);
+                drawHelper.drawLine(new Vector3(i, min.Y, 0), new Vector3(i, max.Y, 0));
                 drawHelper.setColor1(gridColor);
                 drawHelper.setColor2(gridColor);
-                drawHelper.drawLine(new Vector3(i, min.Y, 0), new Vector3(i, max.Y, 0));
-                drawHelper.setColor1(CYAN);
-                drawHelper.setColor2(CYAN);
             }
             else
             {
-                drawHelper.setColor1(CYAN);
-                drawHelper.setColor2(CYAN);
+                drawHelper.setColor1(gridColor);
+                drawHelper.setColor2(gridColor);
                 drawHelper.drawLine(new Vector3(i, min.Y, 0), new Vector3(i, max.Y, 0));
             }
         }
