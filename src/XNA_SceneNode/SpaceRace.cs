@@ -127,7 +127,7 @@ namespace XNA_SceneNode
 
         public enum GameState { Play, Pause };
         private GameState mGameState = GameState.Play;
-        private GameState mPreviusGameState = GameState.Play;
+        private GameState mPreviousGameState = GameState.Play;
 
         public enum GamePlay { InPlay, Over };
         private GamePlay mGameOver;
@@ -369,11 +369,11 @@ namespace XNA_SceneNode
             #endregion
             #region 3
             UWB_SceneNode orbiting1Ship3 = new UWB_SceneNode();
-            UWB_PrimitiveRectangle orbiting1Ship3Recatangle = new UWB_PrimitiveRectangle();
-            orbiting1Ship3Recatangle.setCorners(new Vector3(-1, 6, 0), new Vector3(1, 16, 0));
-            orbiting1Ship3Recatangle.setShadeMode(eShadeMode.eFlat);
-            orbiting1Ship3Recatangle.setFlatColor(Color.Silver);
-            orbiting1Ship3.setPrimitive(orbiting1Ship3Recatangle);
+            UWB_PrimitiveRectangle orbiting1Ship3Rectangle = new UWB_PrimitiveRectangle();
+            orbiting1Ship3Rectangle.setCorners(new Vector3(-1, 6, 0), new Vector3(1, 16, 0));
+            orbiting1Ship3Rectangle.setShadeMode(eShadeMode.eFlat);
+            orbiting1Ship3Rectangle.setFlatColor(Color.Silver);
+            orbiting1Ship3.setPrimitive(orbiting1Ship3Rectangle);
             orbiting1Ship3.angularVel = 1;
             UWB_XFormInfo orbiting1Ship3XFormInfo = new UWB_XFormInfo();
             orbiting1Ship3XFormInfo.setRotationDegrees(144);
@@ -499,14 +499,14 @@ namespace XNA_SceneNode
 
             if (mGameState == GameState.Pause)
             {
-                mPreviusGameState = GameState.Pause;
+                mPreviousGameState = GameState.Pause;
             }
 
             if (mGameState == GameState.Play)
             {
                 // After a pause the clock is replaced, so the first reading after resuming does
                 // not include the paused time.
-                if (mPreviusGameState == GameState.Pause)
+                if (mPreviousGameState == GameState.Pause)
                 {
                     mStopWatch = new UWB_Clock();
                 }
@@ -518,16 +518,16 @@ namespace XNA_SceneNode
                 mLastSpacePortUpdate += elapsed_seconds;
 
                 // The countdown is skipped on the frame that resumes from pause, because
-                // mPreviusGameState is still Pause at this point. Only frames that follow a Play
+                // mPreviousGameState is still Pause at this point. Only frames that follow a Play
                 // frame take time off.
-                if (mPreviusGameState == GameState.Play)
+                if (mPreviousGameState == GameState.Play)
                 {
                     mSecondsLeft -= elapsed_seconds;
                 }
 
                 // This must be set after the countdown check above. Otherwise the resume frame
                 // would also take time off the countdown.
-                mPreviusGameState = GameState.Play;
+                mPreviousGameState = GameState.Play;
 
                 #region Determining pause or play
                 // When time runs out, the game pauses instead of ending. GameOver is left as it
@@ -744,7 +744,7 @@ namespace XNA_SceneNode
                     mGameOver = GamePlay.Over;
                     playAcidWave();
                     hullFreeze = true;
-                    #region Break the hull into peices
+                    #region Break the hull into pieces
                     // The hull is placed relative to the bar origin. mHullRef2 then spins it at
                     // the bar's speed of 4, and mHullRef turns it around the spaceport at the
                     // ship's speed of 1, so it follows the orbit.
@@ -772,7 +772,7 @@ namespace XNA_SceneNode
                     playAcidWave();
                     hullFreeze = true;
 
-                    #region Break the hull into peices
+                    #region Break the hull into pieces
                     mHull_info.setTranslation(h - cc);
                     mHull.setXFormInfo(mHull_info);
 
